@@ -1,0 +1,7 @@
+namespace PrivoTo.Specials_Globals
+{
+    public static class MyCategory
+    {
+        public static readonly string Category = "PrivoTo";
+    }
+}

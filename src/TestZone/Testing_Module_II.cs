@@ -134,6 +134,8 @@ namespace PrivoTo.TestZone
 
                 OPHsek    , // Sections in horizontal
                 OPVsek    , // Sections in vertical
+                operHsek  , // Operable sections in horizontal
+                operVsek  , // Operable sections in vertical
                 SKR       , // Sash rail
                 SKS       , // Sash stile
                 SKG       , // Sash grill
@@ -141,27 +143,27 @@ namespace PrivoTo.TestZone
                 PVLve     , // V panels ends
                 PHHoe     , // H panels
                 DX        , // Gap
-                winAng      // Window rotation angle
+                winAng    , // Window rotation angle
+                false
             );
-            // Window_Test takes two more arguments than Window_001_Cls, the operable section
-            // counts, placed after V panels.
-            Window_Test w2 = new Window_Test(
+            Window_001_Cls w2 = new Window_001_Cls(
                 height    , // Window height
                 width     , // Window width
                 
                 OPHsek    , // Sections in horizontal
                 OPVsek    , // Sections in vertical
+                operHsek  , // Operable sections in horizontal
+                operVsek  , // Operable sections in vertical
                 SKR       , // Sash rail
                 SKS       , // Sash stile 
                 SKG       , // Sash grill 
                 PVLzu     , // V panels
-                operHsek  , // Operable sections in horizontal
-                operVsek  , // Operable sections in vertical
                 PVLve     , // V panels ends
                 PHHoe     , // H panels
 
                 DX        , // Gap
-                winAng      // Window rotation angle
+                winAng    , // Window rotation angle
+                false
             );
 
             // Returns one branch per reference curve, which is passed straight to the tree output.

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace PrivoTo.Tests
 {
-    /// <summary>The two Test Zone components in the build, on their tries of jobs.md. They have no licence check, so they run as the host places them.</summary>
+    /// <summary>The three Test Zone components, on their tries of jobs.md. They have no licence check, so they run as the host places them.</summary>
     public class TestZoneTests
     {
         static Point3d Round(Point3d p) => new Point3d(Math.Round(p.X, 9), Math.Round(p.Y, 9), Math.Round(p.Z, 9));
@@ -31,6 +31,16 @@ namespace PrivoTo.Tests
             Assert.Equal(25 * Math.PI / 2, arc.GetLength(), 6);
             Assert.Equal(new[] { (new Point3d(0, 0, 0), new Point3d(75, 0, 0)), (new Point3d(100, 25, 0), new Point3d(100, 100, 0)) },
                 Ends(component.Out<Curve>(5)));
+        }
+
+        [Fact]
+        public void TestingModuleIIBuildsTheWindowOfItsReferenceCurveIntoTheGlassTree()
+        {
+            var component = Host.Program.Solve("Testing Module II", "Referenc Curve=0,0,0;120,0,0");
+            Assert.Empty(component.Errors());
+            Assert.Equal(new[] { "{0;0} 1", "{0;1} 6" }, Paths(component, 1));
+            var frame = component.Out<Brep>(1)[0].GetBoundingBox(true);
+            Assert.Equal((new Point3d(4, 0, 4), new Point3d(116, 4, 156)), (Round(frame.Min), Round(frame.Max)));
         }
 
         [Fact]

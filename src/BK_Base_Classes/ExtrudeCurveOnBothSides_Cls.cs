@@ -20,14 +20,13 @@ namespace PrivoTo.BK_Base_Classes
         {
             // Ensure the direction vector is normalized
             directionVector.Unitize();
+            inputCurve = inputCurve.DuplicateCurve();
 
             // Custom lengths override extrusionSides: the curve moves extrusionLength1 forward and
             // sweeps back by extrusionLength1 plus extrusionLength2.
             if (customLengthsBool)
             {
                 Transform translation = Transform.Translation(directionVector * extrusionLength1);
-                // Transform changes the caller's curve in place, and it stays moved after the
-                // call.
                 inputCurve.Transform(translation);
                 Brep extrusion = Brep.CreateFromSurface(Surface.CreateExtrusion(inputCurve, -directionVector * (extrusionLength1 + extrusionLength2)));
 

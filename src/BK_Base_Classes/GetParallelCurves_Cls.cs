@@ -37,7 +37,7 @@ namespace PrivoTo.BK_Base_Classes
             compareToDirection.Unitize();
 
             // Non-linear candidates are skipped silently rather than rejected.
-            foreach (var curveB in compareWidth)
+            foreach (var curveB in compareWidth.Select(c => c.DuplicateCurve()))
             {
                 if (curveB.IsLinear())
                 {
@@ -61,8 +61,8 @@ namespace PrivoTo.BK_Base_Classes
                         Vector3d ccstart = compareTo.TangentAtStart;
                         Vector3d cdstart = curveB.TangentAtStart;
                                                
-                        // A candidate running against compareTo is reversed in place, so the
-                        // caller's curve object changes even if later tests reject it.
+                        // A candidate running against compareTo is reversed; it is a duplicate,
+                        // so the caller's curve stays as given.
                         if (ccstart*cdstart<0)
                         {
                             curveB.Reverse();
@@ -236,8 +236,7 @@ namespace PrivoTo.BK_Base_Classes
                     // Ensure the segment is linear
                     if (segment.IsLinear())
                     {
-                        // Each call may reverse entries of curvesB, so a later segment sees the
-                        // orientation left by the one before.
+                        // Each call compares duplicates, so every segment sees curvesB as given.
                         var singleSegOutput = GetParallelCurves(segment, curvesB, angleThreshold, distanceThreshold, sortByDistanceAngle, isSubtractive, isInRange); // Process a single segment
 
                         indFilteredCurves.AddRange(singleSegOutput.FilteredCurves);

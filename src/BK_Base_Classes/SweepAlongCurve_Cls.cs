@@ -38,7 +38,8 @@ namespace PrivoTo.BK_Base_Classes
     Transform move = Rhino.Geometry.Transform.PlaneToPlane(new Plane(profileOriginPt, new Vector3d(1, 0, 0), new Vector3d(0, 1, 0))
         , outputPlane);
 
-    // The caller's profileCurve is moved in place and is also returned as outputCurve.
+    // A duplicate of profileCurve is moved and returned as outputCurve.
+    profileCurve = profileCurve.DuplicateCurve();
     profileCurve.Transform(move);
 
 

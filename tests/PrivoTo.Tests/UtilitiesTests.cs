@@ -92,12 +92,12 @@ namespace PrivoTo.Tests
 
         [Theory]
         [InlineData(new[] { "S=2", "L=50" }, -50, 50)]
-        [InlineData(new[] { "S=3", "L=50" }, -25, 25)]
+        [InlineData(new[] { "S=2|3", "L=50" }, -25, 25)]
         [InlineData(new[] { "CL=true" }, -100, 50)]
         public void ExtrudeCurveOnBothSidesCapsTheClosedCurve(string[] inputs, double z0, double z1)
         {
             var brep = Solver.Licensed("Extrude Curve On Both Sides",
-                new[] { "C=0,0,0;10,0,0;10,10,0;0,10,0;0,0,0", "Cap Hole=true" }.Concat(inputs).ToArray()).Out<Brep>(0).Single();
+                new[] { "C=0,0,0;10,0,0;10,10,0;0,10,0;0,0,0", "Cap Hole=true" }.Concat(inputs).ToArray()).Out<Brep>(0).Last();
             Assert.True(brep.IsSolid);
             Box(brep.GetBoundingBox(true), 0, 0, z0, 10, 10, z1);
         }
@@ -114,6 +114,13 @@ namespace PrivoTo.Tests
 
             var subtractive = Solver.Licensed("Check Curve Parallelism With Options", inputs.Append("S=true").ToArray());
             Assert.Equal(new[] { (0.0, 10.0), (40.0, 50.0), (70.0, 100.0) }, Spans(subtractive.Out<Curve>(3)));
+
+            // A closed CompareTo is taken segment by segment; every segment sees the curves as given.
+            var closed = Solver.Licensed("Check Curve Parallelism With Options", "CompareTo=0,0,0;100,0,0;100,50,0;0,50,0;0,0,0",
+                "CompareWith=10,3,0;40,3,0|97,10,0;97,30,0|60,52,0;20,52,0|20,20,0;30,20,0");
+            Assert.Equal(new[] { (new Point3d(10, 3, 0), new Point3d(40, 3, 0)), (new Point3d(97, 10, 0), new Point3d(97, 30, 0)), (new Point3d(60, 52, 0), new Point3d(20, 52, 0)) },
+                closed.Out<Curve>(0).Select(c => (c.PointAtStart, c.PointAtEnd)));
+            Assert.Equal(new[] { 0.0, 0.0, 0.0 }, closed.Out<double>(1).Select(a => Math.Round(a, 6)));
         }
 
         [Fact]
@@ -209,12 +216,13 @@ namespace PrivoTo.Tests
         [Fact]
         public void SweepAlongCurveStandsTheProfileAtTheRailStartAndCapsTheSweep()
         {
-            var component = Solver.Licensed("Sweep Along Curve", "R-Crv=0,0,0;0,100,0",
+            // Two rails share the one profile: each sweep starts from the profile as given.
+            var component = Solver.Licensed("Sweep Along Curve", "R-Crv=0,0,0;0,100,0|0,0,0;0,100,0",
                 "P-Crv=-2.5,-2.5,0;2.5,-2.5,0;2.5,2.5,0;-2.5,2.5,0;-2.5,-2.5,0", "O-Pt=0,0,0", "C=true");
-            Box(component.Out<Curve>(0).Single().GetBoundingBox(true), -2.5, 0, -2.5, 2.5, 0, 2.5);
-            var brep = component.Out<Brep>(1).Single();
-            Box(brep.GetBoundingBox(true), -2.5, 0, -2.5, 2.5, 100, 2.5);
-            Assert.True(brep.IsSolid);
+            Assert.All(component.Out<Curve>(0), c => Box(c.GetBoundingBox(true), -2.5, 0, -2.5, 2.5, 0, 2.5));
+            Assert.Equal(2, component.Out<Brep>(1).Count);
+            Assert.All(component.Out<Brep>(1), brep => Box(brep.GetBoundingBox(true), -2.5, 0, -2.5, 2.5, 100, 2.5));
+            Assert.All(component.Out<Brep>(1), brep => Assert.True(brep.IsSolid));
         }
 
         [Fact]

@@ -65,16 +65,18 @@ namespace PrivoTo.Tests
         }
 
         [Fact]
-        public void FlooringAndCeilingTrimsTheRoomUprightAroundADoorAndHangsTheCeiling()
+        public void FlooringAndCeilingTrimsTheRoomUprightAroundADoorAndHangsTheCeilingAndCrown()
         {
             var component = Solver.Licensed("Flooring & Ceiling", Room, "Door Reference Curve=100,0,0;190,0,0",
-                "hasTrim=true", "Create Ceiling=true");
+                "hasTrim=true", "Create Ceiling=true", "hasCrown=true");
             var trim = Branch(component, 5, 0).Single().GetBoundingBox(false);
             Assert.Equal(1.2, trim.Min.Z, 6);   // standing on the floor's top, not lying across it
             Assert.True(trim.Max.Z > 10);
             Assert.True(trim.Min.Y > -1e-3 && trim.Max.Y < 300 + 1e-3);
             Assert.Contains("Trim: 1 segments, Total Length: 1310.00 cm", component.Out<string>(20)[1]);
             AssertBox(component.Out<Brep>(13).Single(), 0, 0, 318.8, 400, 300, 320);
+            var crown = component.Out<Brep>(14).Single().GetBoundingBox(false);   // hanging from the ceiling's underside
+            Assert.Equal((312.8, 318.8), (Math.Round(crown.Min.Z, 6), Math.Round(crown.Max.Z, 6)));
         }
 
         [Fact]

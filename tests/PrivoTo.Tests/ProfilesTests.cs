@@ -52,14 +52,14 @@ namespace PrivoTo.Tests
         }
 
         [Theory]
-        [InlineData("Casing Profiles", 90, 18, 55.0, 10.0, 45.0, 0.0)]          // columns of 18, profiles 15 right of the cell centres
-        [InlineData("Crown Molding Profiles", 55, 11, 35.0, 15.0, 35.0, 5.0)]   // columns of 11, profiles (10, 5) from the cell centres
-        public void CatalogueProfilesAreDistinctClosedAndAnchoredInTheirCells(string name, int count, int rows, double dx, double dy, double x0, double y0)
+        [InlineData("Casing Profiles", 90, 18, 55.0, 10.0, 45.0, 0.0, false)]         // columns of 18, profiles 15 right of the cell centres
+        [InlineData("Crown Molding Profiles", 55, 11, 35.0, 15.0, 35.0, 5.0, true)]   // columns of 11, profiles (10, 5) from the cell centres, hanging below
+        public void CatalogueProfilesAreDistinctClosedAndAnchoredInTheirCells(string name, int count, int rows, double dx, double dy, double x0, double y0, bool hangs)
         {
             var component = Solver.Licensed(name, "O=10,5,2", "I=0", "C=true", "D=true");
             var profile = component.Out<Curve>(0).Single();
             var box = Box(profile);
-            Assert.Equal(new[] { 10.0, 5, 2 }, box.Take(3));
+            Assert.Equal(new[] { 10.0, 5, 2 }, new[] { box[0], hangs ? box[4] : box[1], box[2] });
             Assert.Equal(2, box[5]);
 
             var collection = component.Out<Curve>(1);
@@ -70,7 +70,7 @@ namespace PrivoTo.Tests
                 var cell = collection[i].GetBoundingBox(true);
                 Assert.True(collection[i].IsClosed && collection[i].IsPlanar(), $"profile {i}");
                 Assert.Equal(10 + x0 + dx * (i / rows), cell.Min.X, 6);
-                Assert.Equal(5 + y0 + dy * (i % rows), cell.Min.Y, 6);
+                Assert.Equal(5 + y0 + dy * (i % rows), hangs ? cell.Max.Y : cell.Min.Y, 6);
                 Assert.True(cell.Max.Y - cell.Min.Y < dy && cell.Max.X - cell.Min.X < dx - 15, $"profile {i} outgrows its cell");
             }
             // Profile 0 of the collection is the selected one moved into its cell.

@@ -1,7 +1,7 @@
 // The start: a console program that does Grasshopper's part and no more. It loads the plug-in
-// (PrivoToInfo, then Initializer.PriorityLoad), then either lists the components or places one
-// in a document, sets its inputs from text, solves it and prints its outputs, drawn lines and
-// runtime messages.
+// (PrivoToInfo, then Initializer.PriorityLoad), then either lists the components or places them
+// in a document, sets their inputs from text or wires them, solves them and prints the last one's
+// outputs, drawn lines and runtime messages.
 using System.Globalization;
 using Grasshopper;
 using Grasshopper.Kernel;
@@ -25,7 +25,7 @@ namespace Host
             return Run(args);
         }
 
-        /// <summary>Lists the components, or places, solves and prints the one named in args[0].</summary>
+        /// <summary>Lists the components, or places, solves and prints the ones named in args.</summary>
         public static int Run(string[] args)
         {
             if (args.Length == 0)
@@ -56,29 +56,45 @@ namespace Host
 
         /// <summary>
         /// Places the component named (or nicknamed) in a new document, sets each "input=value"
-        /// (several items of a list input separated by '|') and solves the document.
+        /// (several items of a list input separated by '|') and solves the document. A lone "+"
+        /// places the next component, with its own inputs; "input=@Component:Output" wires that
+        /// output of a component placed before. The last component placed is returned.
         /// </summary>
         public static GH_Component Solve(string name, params string[] inputs)
         {
-            var component = Components().FirstOrDefault(c => c.Name == name)
-                ?? Components().FirstOrDefault(c => c.NickName == name)
-                ?? throw new ArgumentException($"No component named {name}");
             var document = new GH_Document();
             Instances.ActiveCanvas.Document = document;
-            document.AddObject(component, false);
-            foreach (var input in inputs)
+            var placed = new List<GH_Component>();
+            var args = inputs.Prepend(name).ToList();
+            for (int i = 0; i < args.Count; i++)
             {
-                int split = input.IndexOf('=');
-                string key = input.Substring(0, split);
-                var param = component.Params.Input.FirstOrDefault(p => p.Name == key)
-                    ?? component.Params.Input.FirstOrDefault(p => p.NickName == key)
-                    ?? throw new ArgumentException($"{name} has no input {key}");
-                foreach (var text in input.Substring(split + 1).Split('|'))
+                if (args[i] == "+") continue;
+                if (i == 0 || args[i - 1] == "+")
+                {
+                    placed.Add(Find(Components(), args[i], "component"));
+                    document.AddObject(placed[^1], false);
+                    continue;
+                }
+                int split = args[i].IndexOf('=');
+                var param = Find(placed[^1].Params.Input, args[i].Substring(0, split), $"input of {placed[^1].Name}");
+                string value = args[i].Substring(split + 1);
+                if (value.StartsWith('@'))
+                {
+                    int colon = value.IndexOf(':');
+                    var source = Find(placed, value.Substring(1, colon - 1), "component placed before");
+                    param.AddSource(Find(source.Params.Output, value.Substring(colon + 1), $"output of {source.Name}"));
+                }
+                else foreach (var text in value.Split('|'))
                     param.AddVolatileData(new GH_Path(0), 0, Parse(param, text.Trim()));
             }
             document.NewSolution(false);
-            return component;
+            return placed[^1];
         }
+
+        /// <summary>The object named, else the one nicknamed, so.</summary>
+        private static T Find<T>(IEnumerable<T> objects, string key, string what) where T : IGH_DocumentObject =>
+            objects.FirstOrDefault(o => o.Name == key) ?? objects.FirstOrDefault(o => o.NickName == key)
+                ?? throw new ArgumentException($"No {what} named {key}");
 
         /// <summary>Reads a value in the text form of the input's type.</summary>
         public static object Parse(IGH_Param param, string text)

@@ -1,8 +1,6 @@
 using ClosedXML.Excel;
-using Grasshopper;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
-using Grasshopper.Kernel.Types;
 using Rhino.Display;
 using Rhino.Geometry;
 using Xunit;
@@ -21,38 +19,6 @@ namespace PrivoTo.Tests
             var box = brep.GetBoundingBox(true);
             Assert.Equal(new[] { x0, y0, z0, x1, y1, z1 },
                 new[] { box.Min.X, box.Min.Y, box.Min.Z, box.Max.X, box.Max.Y, box.Max.Z }.Select(v => Math.Round(v, 3)));
-        }
-
-        /// <summary>The settings object that a component outputs when it gets no curves.</summary>
-        static IGH_Goo SettingsObject(string name, int output, params string[] inputs) =>
-            Solver.Licensed(name, inputs).Params.Output[output].VolatileData.AllData(true).Single();
-
-        /// <summary>InstaDesign placed in a document, its inputs set from text and from settings objects, then solved.</summary>
-        static GH_Component InstaDesign(string[] inputs, params (int input, IGH_Goo value)[] objects)
-        {
-            var component = Host.Program.Components().First(c => c.Name == "InstaDesign");
-            var document = new GH_Document();
-            Instances.ActiveCanvas.Document = document;
-            document.AddObject(component, false);
-            foreach (var input in inputs)
-            {
-                var (key, text) = (input[..input.IndexOf('=')], input[(input.IndexOf('=') + 1)..]);
-                var param = component.Params.Input.First(p => p.NickName == key);
-                foreach (var item in text.Split('|'))
-                    param.AddVolatileData(new GH_Path(0), 0, Host.Program.Parse(param, item));
-            }
-            foreach (var (input, value) in objects)
-                component.Params.Input[input].AddVolatileData(new GH_Path(0), 0, value);
-            Solver.SetLicence(true);
-            try
-            {
-                document.NewSolution(false);
-            }
-            finally
-            {
-                Solver.SetLicence(false);
-            }
-            return component;
         }
 
         [Fact]
@@ -74,16 +40,12 @@ namespace PrivoTo.Tests
         {
             // A 20 thick wall strip (the largest outline), a 1.8 m² room and a 1 m² room (dropped,
             // under 1.5 m²); the cutter [0] is a door, the other one a window.
-            var component = InstaDesign(
-                new[]
-                {
-                    "B=0,0,0;1000,0,0;1000,20,0;0,20,0;0,0,0|0,20,0;180,20,0;180,120,0;0,120,0;0,20,0|180,20,0;280,20,0;280,120,0;180,120,0;180,20,0",
-                    "C=50,10,0;140,10,0|300,10,0;400,10,0", "P=[0]", "H=300", "N=Hall",
-                },
-                (7, SettingsObject("Opening & Framing & Casing", 27, "Has Fame=true")),
-                (11, SettingsObject("Flooring & Ceiling", 22, "Ceiling?=true", "Preview=true")),
-                (12, SettingsObject("Door 001", 1)),
-                (13, SettingsObject("Window 001", 1)));
+            // The settings components are wired into InstaDesign as the start does it.
+            var component = Solver.Licensed("Opening & Framing & Casing", "Has Fame=true", "+", "Flooring & Ceiling", "Ceiling?=true", "Preview=true",
+                "+", "Door 001", "+", "Window 001", "+", "InstaDesign",
+                "B=0,0,0;1000,0,0;1000,20,0;0,20,0;0,0,0|0,20,0;180,20,0;180,120,0;0,120,0;0,20,0|180,20,0;280,20,0;280,120,0;180,120,0;180,20,0",
+                "C=50,10,0;140,10,0|300,10,0;400,10,0", "P=[0]", "H=300", "N=Hall", "OFC=@Opening & Framing & Casing:As Object OFC",
+                "FC=@Flooring & Ceiling:As Object FC", "Dr=@Door 001:As Object", "Win=@Window 001:Obj");
             Assert.Empty(component.AllRuntimeMessages);
 
             AssertBox(component.Out<Brep>(0).Single(), 0, 0, 0, 1000, 20, 300);

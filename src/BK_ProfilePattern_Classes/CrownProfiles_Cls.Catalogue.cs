@@ -15,8 +15,9 @@ namespace PrivoTo.BK_ProfilePattern_Classes
         /// <summary>
         /// Builds crown outline number profileIndex (0 to 54) as a closed degree-2 NURBS curve in
         /// the world XY plane, wall side on x = 0, then moves it so the ceiling flat lands on
-        /// anchorPoint and the outline hangs below it, as a crown hangs from its rail. Any other index throws ArgumentException before any
-        /// geometry is made. Point3d.Unset is treated as the origin.
+        /// anchorPoint and the outline hangs below it, as a crown hangs from its rail. Any other
+        /// index throws ArgumentException before any geometry is made. Point3d.Unset is treated as
+        /// the origin.
         /// </summary>
         public static Curve CreateCrownProfiles(int profileIndex, Point3d anchorPoint = default)
         {

@@ -220,9 +220,10 @@ namespace PrivoTo.Tests
             var component = Solver.Licensed("Sweep Along Curve", "R-Crv=0,0,0;0,100,0|0,0,0;0,100,0",
                 "P-Crv=-2.5,-2.5,0;2.5,-2.5,0;2.5,2.5,0;-2.5,2.5,0;-2.5,-2.5,0", "O-Pt=0,0,0", "C=true");
             Assert.All(component.Out<Curve>(0), c => Box(c.GetBoundingBox(true), -2.5, 0, -2.5, 2.5, 0, 2.5));
-            Assert.Equal(2, component.Out<Brep>(1).Count);
-            Assert.All(component.Out<Brep>(1), brep => Box(brep.GetBoundingBox(true), -2.5, 0, -2.5, 2.5, 100, 2.5));
-            Assert.All(component.Out<Brep>(1), brep => Assert.True(brep.IsSolid));
+            var breps = component.Out<Brep>(1);
+            Assert.Equal(2, breps.Count);
+            Assert.All(breps, brep => Box(brep.GetBoundingBox(true), -2.5, 0, -2.5, 2.5, 100, 2.5));
+            Assert.All(breps, brep => Assert.True(brep.IsSolid));
         }
 
         [Fact]

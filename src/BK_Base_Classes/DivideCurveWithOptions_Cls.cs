@@ -801,9 +801,11 @@ namespace PrivoTo.BK_Base_Classes
             {
                 foreach (var point in points)
                 {
-                    // List.Contains makes this quadratic in the number of points. Parameters are
-                    // filtered on their own, so a closed curve keeps both end parameters.
-                    if (!uniquePoints.Contains(point))
+                    // The search makes this quadratic in the number of points. A point within
+                    // rounding of a kept one (a last division landing on the end) is the same
+                    // point. Parameters are filtered on their own, so a closed curve keeps both
+                    // end parameters.
+                    if (!uniquePoints.Exists(p => p.EpsilonEquals(point, Rhino.RhinoMath.SqrtEpsilon)))
                     {
                         uniquePoints.Add(point);
                     }
@@ -816,7 +818,7 @@ namespace PrivoTo.BK_Base_Classes
                 {
                     // A tangent is kept with its division point, so Tangents stays in step with
                     // Points.
-                    if (points.IndexOf(points[i]) == i)
+                    if (points.FindIndex(p => p.EpsilonEquals(points[i], Rhino.RhinoMath.SqrtEpsilon)) == i)
                     {
                         uniqueTangents.Add(tangents[i]);
                     }
@@ -826,11 +828,11 @@ namespace PrivoTo.BK_Base_Classes
             if (parameters != null)
             {
                 // Removing duplicate parameters matters most here, because the sub-curves are
-                // built from this list and a repeated parameter would ask Trim for a zero-length
-                // span.
+                // built from this list and a repeated parameter, or one within rounding of it,
+                // would ask Trim for a zero-length span.
                 foreach (var param in parameters)
                 {
-                    if (!uniqueParameters.Contains(param))
+                    if (!uniqueParameters.Exists(t => Math.Abs(t - param) <= Rhino.RhinoMath.SqrtEpsilon))
                     {
                         uniqueParameters.Add(param);
                     }

@@ -81,6 +81,7 @@ namespace PrivoTo.Tests
         [InlineData(new[] { "M=0", "S=10" }, new double[] { 0, 10, 20, 30, 40, 50, 60, 70, 80, 90, 100 })]
         [InlineData(new[] { "M=1", "L/D=30" }, new double[] { 0, 30, 60, 90, 100 })]
         [InlineData(new[] { "M=4", "L=20|30" }, new double[] { 0, 20, 50, 100 })]
+        [InlineData(new[] { "M=4", "L=64.1|10.1|25.8" }, new double[] { 0, 64.1, 74.2, 100 })]   // the lengths add up to 99.99999999999999
         [InlineData(new[] { "M=0", "S=4", "Length Start=15" }, new double[] { 0, 15, 36.25, 57.5, 78.75, 100 })]
         public void DivideCurveWithOptionsGivesPointsTangentsAndSegmentsInStep(string[] inputs, double[] xs)
         {

@@ -186,9 +186,9 @@ namespace PrivoTo.BK_Solution_Classes
                 // Divides the lamp curve with points
                 double[] t_lamp; Point3d[] ptLamp;
                 // Dividing into counLamp - 1 segments with ends included yields counLamp points.
-                // For example, 5 lamps give 4 segments and 5 points. counLamp below 2 asks for
-                // zero or negative segments.
-                t_lamp = crv_StreetLamp.DivideByCount(counLamp-1, true, out ptLamp);
+                // For example, 5 lamps give 4 segments and 5 points. A single lamp stands at the
+                // middle, the one inner point of two segments.
+                t_lamp = counLamp == 1 ? crv_StreetLamp.DivideByCount(2, false, out ptLamp) : crv_StreetLamp.DivideByCount(counLamp-1, true, out ptLamp);
                 // We create a lamp box at every point
                 for (int i = 0; i < t_lamp.Length; i++)
                 {

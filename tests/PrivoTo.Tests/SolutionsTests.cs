@@ -129,6 +129,14 @@ namespace PrivoTo.Tests
             AssertBox(component.Out<Brep>(0).Single(), 0, -320, 0, 5000, 320, 15);
             foreach (int empty in new[] { 1, 2, 3, 4 })
                 Assert.Empty(component.Params.Output[empty].VolatileData.AllData(true));
+
+            // A lamp count of one puts a single lamp in the middle of the road.
+            var lamp = Solver.Licensed("Road", Path, "L=true", "N=1");
+            Assert.Empty(lamp.Errors());
+            var span = BoundingBox.Empty;
+            lamp.Out<Brep>(3).ForEach(b => span.Union(b.GetBoundingBox(true)));
+            Assert.InRange(span.Min.X, 2000, 2500);
+            Assert.InRange(span.Max.X, 2500, 3000);
         }
 
         [Fact]

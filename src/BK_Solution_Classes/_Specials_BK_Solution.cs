@@ -66,9 +66,9 @@ namespace PrivoTo.BK_Solution_Classes
                 }
             }
 
-            // Takes the first planar Brep from all outlines and throws it away; if no Brep can be
-            // built, indexing the result fails here before any extrusion.
-            _ = Brep.CreatePlanarBreps(BoundaryCurves, MyTolerance.ModelTolerance)[0];
+            // Builds planar Breps from all outlines and throws them away; the wall below does not
+            // need them, so outlines that give none do not stop it.
+            _ = Brep.CreatePlanarBreps(BoundaryCurves, MyTolerance.ModelTolerance);
 
             // Outer outline and openings are extruded by the same height along +Z, so the
             // subtraction cuts the openings through the full wall.

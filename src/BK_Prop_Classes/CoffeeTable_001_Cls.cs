@@ -136,9 +136,8 @@ namespace PrivoTo.BK_Prop_Classes
                 List<double> list2 = new List<double> { tabletopBevel, tabletopBevel };
                 Brep tableNoFillet = BK_Base_Classes.CurveFilletExtrudeCap_Cls.Fillet_Extrud_Cap(tableCircleTicknessIncrement.ToNurbsCurve(), Vector3d.ZAxis, tabletopTickness, 0);
 
-                // Only the first result is used. If the chamfer fails, an empty array makes this
-                // index throw.
-                tableBrep_ = Brep.CreateFilletEdges(tableNoFillet, index1, list1, list2, BlendType.Chamfer, RailType.RollingBall, 0.01)[0];
+                // Only the first result is used. If the chamfer fails, the top stays unbevelled.
+                tableBrep_ = Brep.CreateFilletEdges(tableNoFillet, index1, list1, list2, BlendType.Chamfer, RailType.RollingBall, 0.01)?.FirstOrDefault() ?? tableNoFillet;
             }
 
             Leg = breps[0];

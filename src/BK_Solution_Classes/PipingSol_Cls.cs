@@ -42,11 +42,11 @@ namespace PrivoTo.BK_Solution_Classes
 
 
                 //проверь если труба не верно ориентированна то переверни
-                if (pipeInner[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Inward)
+                if (pipeInner[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Outward)
                 {
                     pipeInner[0].Flip();
                 }
-                if (pipeOuter[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Inward)
+                if (pipeOuter[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Outward)
                 {
                     pipeOuter[0].Flip();
                 }
@@ -91,11 +91,11 @@ namespace PrivoTo.BK_Solution_Classes
                 // it wraps around it.
                 Brep[] fittingOuter = Brep.CreatePipe(line, (diameter / 2 + wallTickness + 0.25), true, PipeCapMode.Flat, false, Specials_Globals.MyTolerance.ModelTolerance, 0.001);
                 //проверь если труба не верно ориентированна то переверни
-                if (fittingInner[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Inward)
+                if (fittingInner[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Outward)
                 {
                     fittingInner[0].Flip();
                 }
-                if (fittingOuter[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Inward)
+                if (fittingOuter[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Outward)
                 {
                     fittingOuter[0].Flip();
                 }
@@ -144,9 +144,9 @@ namespace PrivoTo.BK_Solution_Classes
                 Brep[] pipeOuter = Brep.CreatePipe(segment, (diameter / 2 + wallThickness), true, PipeCapMode.Flat, false, Specials_Globals.MyTolerance.ModelTolerance, 0.001);
 
                 // Ensure the orientation is correct
-                if (pipeInner[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Inward)
+                if (pipeInner[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Outward)
                     pipeInner[0].Flip();
-                if (pipeOuter[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Inward)
+                if (pipeOuter[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Outward)
                     pipeOuter[0].Flip();
 
 
@@ -183,9 +183,9 @@ namespace PrivoTo.BK_Solution_Classes
                 Brep[] fittingOuter = Brep.CreatePipe(line, (diameter / 2 + wallThickness + 0.25), true, PipeCapMode.Flat, false, Specials_Globals.MyTolerance.ModelTolerance, 0.001);
 
                 // Ensure the orientation is correct
-                if (fittingInner[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Inward)
+                if (fittingInner[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Outward)
                     fittingInner[0].Flip();
-                if (fittingOuter[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Inward)
+                if (fittingOuter[0].SolidOrientation != Rhino.Geometry.BrepSolidOrientation.Outward)
                     fittingOuter[0].Flip();
 
 

@@ -220,11 +220,11 @@ namespace PrivoTo.BK_Prop_Classes
                 if (IsThresholdFrame)
                 {
                     // Mitre joint with a threshold: the jamb is cut at both ends, because the
-                    // threshold also meets it at the bottom. Indexing [0] throws if the difference
-                    // returns null or nothing, for example when a cutter misses the solid.
-                    Brep differenceBrep1Temp2 = Brep.CreateBooleanDifference(new List<Brep>() { pbr1 }, new List<Brep>() { extrudedBrep, extrudedBrepM1 }, Specials_Globals.MyTolerance.DocTolerance)[0];
+                    // threshold also meets it at the bottom. A difference that returns null or
+                    // nothing, for example when a cutter misses the solid, leaves the piece uncut.
+                    Brep differenceBrep1Temp2 = Brep.CreateBooleanDifference(new List<Brep>() { pbr1 }, new List<Brep>() { extrudedBrep, extrudedBrepM1 }, Specials_Globals.MyTolerance.DocTolerance)?.FirstOrDefault() ?? pbr1;
 
-                    Brep differenceBrep2Temp2 = Brep.CreateBooleanDifference(new List<Brep>() { pbr2 }, new List<Brep>() { extrudedBrepM2, extrudedBrepM3 }, Specials_Globals.MyTolerance.DocTolerance)[0];
+                    Brep differenceBrep2Temp2 = Brep.CreateBooleanDifference(new List<Brep>() { pbr2 }, new List<Brep>() { extrudedBrepM2, extrudedBrepM3 }, Specials_Globals.MyTolerance.DocTolerance)?.FirstOrDefault() ?? pbr2;
 
                     Brep differenceBrep1Temp3 = differenceBrep1Temp2.DuplicateBrep();
                     differenceBrep1Temp3.Transform(mirrorX);
@@ -251,9 +251,9 @@ namespace PrivoTo.BK_Prop_Classes
                 {
                     // Without a threshold, only the top mitre is cut and the jamb bottom stays
                     // square on the floor.
-                    Brep differenceBrep1Temp2 = Brep.CreateBooleanDifference(pbr1, extrudedBrepM1, Specials_Globals.MyTolerance.DocTolerance)[0];
+                    Brep differenceBrep1Temp2 = Brep.CreateBooleanDifference(pbr1, extrudedBrepM1, Specials_Globals.MyTolerance.DocTolerance)?.FirstOrDefault() ?? pbr1;
 
-                    Brep differenceBrep2Temp2 = Brep.CreateBooleanDifference(new List<Brep>() { pbr2 }, new List<Brep>() { extrudedBrepM2, extrudedBrepM3 }, Specials_Globals.MyTolerance.DocTolerance)[0];
+                    Brep differenceBrep2Temp2 = Brep.CreateBooleanDifference(new List<Brep>() { pbr2 }, new List<Brep>() { extrudedBrepM2, extrudedBrepM3 }, Specials_Globals.MyTolerance.DocTolerance)?.FirstOrDefault() ?? pbr2;
 
                     Brep differenceBrep1Temp3 = differenceBrep1Temp2.DuplicateBrep();
                     differenceBrep1Temp3.Transform(mirrorX);
@@ -469,7 +469,7 @@ namespace PrivoTo.BK_Prop_Classes
                 {
                     // Casing with a threshold: this mirrors the frame's mitre case. The jamb is
                     // cut at both ends by the same cutters as the frame.
-                    Brep differenceBrep1Temp2 = Brep.CreateBooleanDifference(new List<Brep>() { fh1 }, new List<Brep>() { extrudedBrep, extrudedBrepM1 }, Specials_Globals.MyTolerance.ModelTolerance)[0];
+                    Brep differenceBrep1Temp2 = Brep.CreateBooleanDifference(new List<Brep>() { fh1 }, new List<Brep>() { extrudedBrep, extrudedBrepM1 }, Specials_Globals.MyTolerance.ModelTolerance)?.FirstOrDefault() ?? fh1;
 
                     Brep fh2Copy = fh2.DuplicateBrep();
                     // The head bar is extruded at the base, so mirrorZ lifts it to the top before
@@ -480,7 +480,7 @@ namespace PrivoTo.BK_Prop_Classes
                         fh2Copy.Flip();
                     }
 
-                    Brep differenceBrep2Temp2 = Brep.CreateBooleanDifference(new List<Brep>() { fh2Copy }, new List<Brep>() { extrudedBrepM2, extrudedBrepM3 }, Specials_Globals.MyTolerance.ModelTolerance)[0];
+                    Brep differenceBrep2Temp2 = Brep.CreateBooleanDifference(new List<Brep>() { fh2Copy }, new List<Brep>() { extrudedBrepM2, extrudedBrepM3 }, Specials_Globals.MyTolerance.ModelTolerance)?.FirstOrDefault() ?? fh2Copy;
 
 
 
@@ -564,7 +564,7 @@ namespace PrivoTo.BK_Prop_Classes
                     var curveForExtrusion31 = new Rectangle3d(xP, new Interval(-OpeningHeight * 2, OpeningLength * 2), new Interval(-OpeningHeight * 2, OpeningLength * 2)).ToNurbsCurve();
                     Brep wall = CurveFilletExtrudeCap_Cls.Fillet_Extrud_Cap(curveForExtrusion31, -xP.ZAxis, OpeningLength, 0);
 
-                    Brep differenceBrep1Temp2 = Brep.CreateBooleanDifference(new List<Brep>() { fh1 }, new List<Brep>() { extrudedBrepM1, wall }, Specials_Globals.MyTolerance.ModelTolerance)[0];
+                    Brep differenceBrep1Temp2 = Brep.CreateBooleanDifference(new List<Brep>() { fh1 }, new List<Brep>() { extrudedBrepM1, wall }, Specials_Globals.MyTolerance.ModelTolerance)?.FirstOrDefault() ?? fh1;
 
                     Brep fh2Copy = fh2.DuplicateBrep();
                     fh2Copy.Transform(mirrorZ);
@@ -573,7 +573,7 @@ namespace PrivoTo.BK_Prop_Classes
                         fh2Copy.Flip();
                     }
 
-                    Brep differenceBrep2Temp2 = Brep.CreateBooleanDifference(new List<Brep>() { fh2Copy }, new List<Brep>() { extrudedBrepM2, extrudedBrepM3 }, Specials_Globals.MyTolerance.ModelTolerance)[0];
+                    Brep differenceBrep2Temp2 = Brep.CreateBooleanDifference(new List<Brep>() { fh2Copy }, new List<Brep>() { extrudedBrepM2, extrudedBrepM3 }, Specials_Globals.MyTolerance.ModelTolerance)?.FirstOrDefault() ?? fh2Copy;
 
                     Brep differenceBrep1Temp3 = differenceBrep1Temp2.DuplicateBrep();
                     differenceBrep1Temp3.Transform(mirrorX);

@@ -16,7 +16,8 @@ namespace PrivoTo.Specials_Globals
                 if(IsValidEmail(userEmail))
                 {
                     string senderEmail = "contact@plugin-support.example";
-                    string appPassword = "YOUR_APP_PASSWORD"; // Use the generated App Password
+                    // The generated App Password is a setting of the machine, not of the assembly.
+                    string appPassword = Environment.GetEnvironmentVariable("PRIVOTO_SMTP_PASSWORD");
                     string mySmtpServer = @"smtp.gmail.com";
 
                     // SMTP client setup
